@@ -1,0 +1,13 @@
+using System;
+
+namespace d
+{
+  public partial class ModuleInfoAttribute : Attribute
+  {
+    /// <summary>
+    /// These fields are filled from the attribute's constructor arguments.
+    /// </summary>
+    public string ns;
+    public int count;
+  }
+}
