@@ -8,6 +8,9 @@ namespace d
     public static System.Int32 CountX;
     public static System.Int32 CountY;
     public static System.Double Cmid;
+    public static vector x;
+    public static vector y;
+    public static vector c;
     public static PABCSystem.Text InputFile;
     public static PABCSystem.Text OutputFile;
     public static System.Boolean IsInitialized;

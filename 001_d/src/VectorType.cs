@@ -3,6 +3,8 @@ namespace d
 
   public sealed partial class vector : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<System.Double>
   {
+      public const System.Int32 UpperIndex = 500;
+      public System.Double[] NullBasedArray;
       private void __loader__() { }
       public vector()
       {

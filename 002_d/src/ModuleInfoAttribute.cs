@@ -9,5 +9,11 @@ namespace d
     /// </summary>
     public string ns;
     public int count;
+
+    public ModuleInfoAttribute(int count, string ns)
+    {
+      this.count = count;
+      this.ns = ns;
+    }
   }
 }

@@ -27,6 +27,9 @@ namespace d
         /// centre line is derived from it.
         /// </summary>
         public static double Cmid;
+        public static vector x;
+        public static vector y;
+        public static vector c;
         public static Text InputFile;
         public static Text OutputFile;
         public static bool IsInitialized;

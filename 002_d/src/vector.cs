@@ -7,6 +7,9 @@ namespace d
 {
   public sealed partial class vector : IEnumerable, IEnumerable<double>
   {
+    public const int UpperIndex = 500;
+    public double[] NullBasedArray;
+
     private void Placeholder()
     {
     }

@@ -17,6 +17,9 @@ namespace d
         /// the previous one, so the order of each pair of statements matters.
         /// </summary>
         public static double Cmid;
+        public static vector x;
+        public static vector y;
+        public static vector c;
         public static PABCSystem.Text InputFile;
         public static PABCSystem.Text OutputFile;
         public static bool isInitialized;

@@ -2,6 +2,9 @@ namespace d
 {
     public sealed partial class vector : System.Collections.IEnumerable, System.Collections.Generic.IEnumerable<double>
     {
+        public const int UpperIndex = 500;
+        public double[] NullBasedArray;
+
         private void Init()
         {
         }
