@@ -104,68 +104,68 @@ namespace d
       Cmid = (x.NullBasedArray[14] - x.NullBasedArray[13]) / 2;
       c.NullBasedArray[8] = x.NullBasedArray[13] + Cmid;
       c.NullBasedArray[9] = x.NullBasedArray[4] + Cmid;
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Three-phase frequency tripler.");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Displaying the calculation area");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";alternating magnetic field.");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Displaying an ensemble of finite elements.");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_REGENAUTO _ON");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LIMITS -20,-97.5 320,0");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_ZOOM _ALL");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE Ens _Color 5 Ens ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE M_C _Color 9 M_C ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE C _Color 250 C ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE A _Color 1 A ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE B _Color 5 B ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Magnetic circuit");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE M_C ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 9");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 20.0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Three-phase frequency tripler.");
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Displaying the calculation area");
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";alternating magnetic field.");
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Displaying an ensemble of finite elements.");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_REGENAUTO _ON");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LIMITS -20,-97.5 320,0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_ZOOM _ALL");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE Ens _Color 5 Ens ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE M_C _Color 9 M_C ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE C _Color 250 C ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE A _Color 1 A ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE B _Color 5 B ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Magnetic circuit");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE M_C ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 9");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 20.0");
       // The second-last x line is drawn at width 20. This needs CountX >= 2 and CountY >= 1, or
       // the index goes negative.
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[CountX - 1 - 1], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[CountX - 1 - 1], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 28.0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[CountX - 1 - 1], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[CountX - 1 - 1], ',', y.NullBasedArray[CountY - 1], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 28.0");
       // The fixed indices 33, 21 and 9 and those used for c assume the data file has at least 39 x
       // values.
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[33], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[33], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[21], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[21], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[9], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[9], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 20.0");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[1], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[1], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[33], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[33], ',', y.NullBasedArray[CountY - 1], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[21], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[21], ',', y.NullBasedArray[CountY - 1], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[9], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[9], ',', y.NullBasedArray[CountY - 1], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 20.0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[1], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[1], ',', y.NullBasedArray[CountY - 1], ' ');
       // This horizontal line runs at the second-last y from the last x line back to x[2], so it
       // needs CountY >= 2.
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[CountX - 1], (System.Char)',', y.NullBasedArray[CountY - 1 - 1], (System.Char)' ', x.NullBasedArray[2], (System.Char)',', y.NullBasedArray[CountY - 1 - 1], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 5");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 0.0");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[0], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[CountX - 1], (System.Char)',', y.NullBasedArray[0], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Phase C");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE C ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 250");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 1.71");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[CountX - 1], ',', y.NullBasedArray[CountY - 1 - 1], ' ', x.NullBasedArray[2], ',', y.NullBasedArray[CountY - 1 - 1], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 5");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 0.0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[0], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[CountX - 1], ',', y.NullBasedArray[0], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Phase C");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE C ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 250");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 1.71");
       // The windings span only from y[0] to y[2], so CountY must be at least 3.
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[0], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[0], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[1], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[1], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Phase A");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE A ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 1");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 3.1");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[2], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[2], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[3], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[3], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 4.17");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[4], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[4], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[5], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[5], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 3.1");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[6], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[6], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[7], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[7], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Phase B");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE B ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 5");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 1.71");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[8], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[8], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", c.NullBasedArray[9], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', c.NullBasedArray[9], (System.Char)',', y.NullBasedArray[2], (System.Char)' ');
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)";Finite element ensemble");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Plinewid 0.0");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_LAYER _MAKE Ens ");
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_Color 5");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[0], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[0], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[1], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[1], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Phase A");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE A ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 1");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 3.1");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[2], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[2], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[3], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[3], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 4.17");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[4], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[4], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[5], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[5], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 3.1");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[6], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[6], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[7], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[7], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Phase B");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE B ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 5");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 1.71");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[8], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[8], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", c.NullBasedArray[9], ',', y.NullBasedArray[0], ' ', c.NullBasedArray[9], ',', y.NullBasedArray[2], ' ');
+      PABCSystem.PABCSystem.Writeln(OutputFile, ";Finite element ensemble");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Plinewid 0.0");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_LAYER _MAKE Ens ");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_Color 5");
       {
         // These are the vertical grid lines, one per x value across the full height.
         System.Int32 __base2 = 1;
@@ -173,7 +173,7 @@ namespace d
         if (__base2 <= __upper2)
           for (System.Int32 i = __base2; ; ++ i)
           {
-            PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[i - 1], (System.Char)',', y.NullBasedArray[0], (System.Char)' ', x.NullBasedArray[i - 1], (System.Char)',', y.NullBasedArray[CountY - 1], (System.Char)' ');
+            PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[i - 1], ',', y.NullBasedArray[0], ' ', x.NullBasedArray[i - 1], ',', y.NullBasedArray[CountY - 1], ' ');
             if (i >= __upper2) break;
           }
       }
@@ -184,7 +184,7 @@ namespace d
         if (__base2 <= __upper2)
           for (System.Int32 i = __base2; ; ++ i)
           {
-            PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[0], (System.Char)',', y.NullBasedArray[i - 1], (System.Char)' ', x.NullBasedArray[CountX - 1], (System.Char)',', y.NullBasedArray[i - 1], (System.Char)' ');
+            PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[0], ',', y.NullBasedArray[i - 1], ' ', x.NullBasedArray[CountX - 1], ',', y.NullBasedArray[i - 1], ' ');
             if (i >= __upper2) break;
           }
       }
@@ -202,7 +202,7 @@ namespace d
               if (__base3 <= __upper3)
                 for (System.Int32 k = __base3; ; ++ k)
                 {
-                  PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[k - 1], (System.Char)',', y.NullBasedArray[i - 1], (System.Char)' ', x.NullBasedArray[k + 1 - 1], (System.Char)',', y.NullBasedArray[i + 1 - 1], (System.Char)' ');
+                  PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[k - 1], ',', y.NullBasedArray[i - 1], ' ', x.NullBasedArray[k + 1 - 1], ',', y.NullBasedArray[i + 1 - 1], ' ');
                   if (k >= __upper3) break;
                 }
             }
@@ -223,7 +223,7 @@ namespace d
               if (__base3 <= __upper3)
                 for (System.Int32 k = __base3; ; ++ k)
                 {
-                  PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_pline ", x.NullBasedArray[k + 1 - 1], (System.Char)',', y.NullBasedArray[i - 1], (System.Char)' ', x.NullBasedArray[k - 1], (System.Char)',', y.NullBasedArray[i + 1 - 1], (System.Char)' ');
+                  PABCSystem.PABCSystem.Writeln(OutputFile, "_pline ", x.NullBasedArray[k + 1 - 1], ',', y.NullBasedArray[i - 1], ' ', x.NullBasedArray[k - 1], ',', y.NullBasedArray[i + 1 - 1], ' ');
                   if (k >= __upper3) break;
                 }
             }
@@ -232,8 +232,8 @@ namespace d
       }
       // The _qsave line must be the last line written to the script, so the CAD program saves the
       // drawing after everything above has been drawn.
-      PABCSystem.PABCSystem.Writeln(OutputFile, (System.String)"_qsave");
-      PABCSystem.PABCSystem.Writeln((System.String)"   The program has finished working");
+      PABCSystem.PABCSystem.Writeln(OutputFile, "_qsave");
+      PABCSystem.PABCSystem.Writeln("   The program has finished working");
       // The files are closed only on the normal path. If a read fails, the exception leaves them
       // open.
       PABCSystem.PABCSystem.Close(InputFile);
@@ -247,8 +247,8 @@ namespace d
       if (!IsInitialized)
       {
         IsInitialized = true;
-        ((System.Collections.Generic.Dictionary<System.String, System.Object>)PABCSystem.PABCSystem.__CONFIG__).Add("locale", (System.Object)"ru");
-        ((System.Collections.Generic.Dictionary<System.String, System.Object>)PABCSystem.PABCSystem.__CONFIG__).Add("full_locale", (System.Object)"ru-RU");
+        PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+        PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
         PABCSystem.PABCSystem.IsConsoleApplication = true;
         // The runtime modules are initialised in this fixed order before any file or console I/O
         // happens.
