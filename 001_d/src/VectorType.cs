@@ -5,7 +5,7 @@ namespace d
   {
       public const System.Int32 UpperIndex = 500;
       public System.Double[] NullBasedArray;
-      private void __loader__() { }
+      private void DoNothing() { }
       public vector()
       {
         // The vector always has a fixed length of UpperIndex. Reads past that length throw, and no
@@ -15,10 +15,10 @@ namespace d
 
       public vector Clone()
       {
-        vector __result1 = new vector();
+        vector result = new vector();
         // The copy covers the whole fixed length, so the clone is independent of the source array.
-        System.Array.Copy(NullBasedArray, __result1.NullBasedArray, UpperIndex);
-        return __result1;
+        System.Array.Copy(NullBasedArray, result.NullBasedArray, UpperIndex);
+        return result;
       } // Clone
 
       [System.Runtime.CompilerServices.IndexerName("index")]
@@ -42,8 +42,7 @@ namespace d
 
       public System.Collections.Generic.IEnumerator<System.Double> GetEnumerator() 
       {
-        System.Collections.Generic.IEnumerable< System.Double > tempf0 = NullBasedArray;
-        return tempf0.GetEnumerator();
+        return ((System.Collections.Generic.IEnumerable<System.Double>)NullBasedArray).GetEnumerator();
       } // GetEnumerator
 
       public static bool operator ==(vector a, vector b) 
