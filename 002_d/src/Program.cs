@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using PABCSystem;
 
 namespace d
@@ -68,14 +67,14 @@ namespace d
             PABCSystem.PABCSystem.Read(Program.InputFile, ref Program.YCount);
             for (long i = 1; i <= Program.XCount; i++)
                 PABCSystem.PABCSystem.Read(Program.InputFile, ref Program.x.NullBasedArray[i - 1]);
-            for (long i1 = 1; i1 <= Program.YCount; i1++)
-                PABCSystem.PABCSystem.Read(Program.InputFile, ref Program.y.NullBasedArray[i1 - 1]);
+            for (long i = 1; i <= Program.YCount; i++)
+                PABCSystem.PABCSystem.Read(Program.InputFile, ref Program.y.NullBasedArray[i - 1]);
             // Scaling happens after reading and before any centre line is derived, so every output
             // coordinate uses the scaled units. For example, 0.25 becomes 250.
-            for (long i2 = 1; i2 <= Program.XCount; i2++)
-                Program.x.NullBasedArray[i2 - 1] *= 1000.0;
-            for (long i3 = 1; i3 <= Program.YCount; i3++)
-                Program.y.NullBasedArray[i3 - 1] *= 1000.0;
+            for (long i = 1; i <= Program.XCount; i++)
+                Program.x.NullBasedArray[i - 1] *= 1000.0;
+            for (long i = 1; i <= Program.YCount; i++)
+                Program.y.NullBasedArray[i - 1] *= 1000.0;
             // Each centre line is the left grid x plus half the gap to the right one. For example,
             // x[103]=200 and x[112]=280 give a half-width of 40 and a centre of 240. The order
             // matters because the half-width is reused.
@@ -409,71 +408,71 @@ namespace d
             PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[1] { "_LAYER _MAKE Ens " });
             PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[1] { "_Color 5" });
             // These are vertical grid lines, one per x value, each spanning the full y range.
-            for (long i6 = 1; i6 <= Program.XCount; i6++)
+            for (long i = 1; i <= Program.XCount; i++)
                 PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[9]
         {
           (object) "_pline ",
-          (object) Program.x.NullBasedArray[i6 - 1],
+          (object) Program.x.NullBasedArray[i - 1],
           (object) ',',
           (object) Program.y.NullBasedArray[0],
           (object) ' ',
-          (object) Program.x.NullBasedArray[i6 - 1],
+          (object) Program.x.NullBasedArray[i - 1],
           (object) ',',
           (object) Program.y.NullBasedArray[Program.YCount - 1],
           (object) ' '
         });
             // These are horizontal grid lines, one per y value, each spanning the full x range.
-            for (long i7 = 1; i7 <= Program.YCount; i7++)
+            for (long i = 1; i <= Program.YCount; i++)
                 PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[9]
         {
           (object) "_pline ",
           (object) Program.x.NullBasedArray[0],
           (object) ',',
-          (object) Program.y.NullBasedArray[i7 - 1],
+          (object) Program.y.NullBasedArray[i - 1],
           (object) ' ',
           (object) Program.x.NullBasedArray[Program.XCount - 1],
           (object) ',',
-          (object) Program.y.NullBasedArray[i7 - 1],
+          (object) Program.y.NullBasedArray[i - 1],
           (object) ' '
         });
             // Cells in columns 1 through 58 get diagonals from the lower-left to the upper-right
             // index. Column 59 onward uses the opposite diagonal, giving a mirrored triangulation.
-            for (long i8 = 1; i8 <= Program.YCount - 1; i8++)
+            for (long i = 1; i <= Program.YCount - 1; i++)
             {
-                for (long i9 = 1; i9 <= 59 - 1; i9++)
+                for (long k = 1; k <= 59 - 1; k++)
                     PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[9]
           {
             (object) "_pline ",
-            (object) Program.x.NullBasedArray[i9 - 1],
+            (object) Program.x.NullBasedArray[k - 1],
             (object) ',',
-            (object) Program.y.NullBasedArray[i8 - 1],
+            (object) Program.y.NullBasedArray[i - 1],
             (object) ' ',
-            (object) Program.x.NullBasedArray[i9 + 1 - 1],
+            (object) Program.x.NullBasedArray[k + 1 - 1],
             (object) ',',
-            (object) Program.y.NullBasedArray[i8 + 1 - 1],
+            (object) Program.y.NullBasedArray[i + 1 - 1],
             (object) ' '
           });
             }
-            for (long i10 = 1; i10 <= Program.YCount - 1; i10++)
+            for (long i = 1; i <= Program.YCount - 1; i++)
             {
                 // This loop reaches x[XCount], so XCount must be at least 59 for it to run at all.
-                for (long i11 = 59; i11 <= Program.XCount - 1; i11++)
+                for (long k = 59; k <= Program.XCount - 1; k++)
                     PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[9]
           {
             (object) "_pline ",
-            (object) Program.x.NullBasedArray[i11 + 1 - 1],
+            (object) Program.x.NullBasedArray[k + 1 - 1],
             (object) ',',
-            (object) Program.y.NullBasedArray[i10 - 1],
+            (object) Program.y.NullBasedArray[i - 1],
             (object) ' ',
-            (object) Program.x.NullBasedArray[i11 - 1],
+            (object) Program.x.NullBasedArray[k - 1],
             (object) ',',
-            (object) Program.y.NullBasedArray[i10 + 1 - 1],
+            (object) Program.y.NullBasedArray[i + 1 - 1],
             (object) ' '
           });
             }
             // The save command is written last, so it runs after everything is drawn.
             PABCSystem.PABCSystem.Writeln(Program.OutputFile, new object[1] { "_qsave" });
-            PABCSystem.PABCSystem.Writeln((object) "   The program has finished working");
+            PABCSystem.PABCSystem.Writeln("   The program has finished working");
             // Closing the output file flushes the buffered script. Without it the file could be
             // left truncated.
             PABCSystem.PABCSystem.Close(Program.InputFile);
@@ -489,8 +488,8 @@ namespace d
             if (!Program.IsInitialized)
             {
                 Program.IsInitialized = true;
-                ((Dictionary<string, object>)PABCSystem.PABCSystem.__CONFIG__).Add("locale", "ru");
-                ((Dictionary<string, object>)PABCSystem.PABCSystem.__CONFIG__).Add("full_locale", "ru-RU");
+                PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+                PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
                 PABCSystem.PABCSystem.IsConsoleApplication = true;
                 // Dependent modules are initialised before the runtime module and the extensions.
                 __RedirectIOMode.__RedirectIOMode.__InitModule__();
