@@ -21,10 +21,10 @@ namespace d
 
     public vector Clone()
     {
-      vector vector = new vector();
+      vector result = new vector();
       // A copy is made of the full capacity, not just the used length.
-      Array.Copy((Array) this.NullBasedArray, (Array) vector.NullBasedArray, UpperIndex);
-      return vector;
+      Array.Copy(this.NullBasedArray, result.NullBasedArray, UpperIndex);
+      return result;
     }
 
     /// <summary>
@@ -51,9 +51,9 @@ namespace d
     /// </summary>
     public static bool operator ==(vector a, vector b)
     {
-      for (int left = 0; left < UpperIndex; ++left)
+      for (int i = 0; i < UpperIndex; ++i)
       {
-        if (a.NullBasedArray[left] != b.NullBasedArray[left])
+        if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return false;
       }
       return true;
@@ -61,9 +61,9 @@ namespace d
 
     public static bool operator !=(vector a, vector b)
     {
-      for (int left = 0; left < UpperIndex; ++left)
+      for (int i = 0; i < UpperIndex; ++i)
       {
-        if (a.NullBasedArray[left] != b.NullBasedArray[left])
+        if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return true;
       }
       return false;
