@@ -5,7 +5,7 @@ namespace d
         public const int UpperIndex = 500;
         public double[] NullBasedArray;
 
-        private void Init()
+        private void DoNothing()
         {
         }
 
@@ -52,24 +52,24 @@ namespace d
         {
             // Compares element by element over the whole fixed length; a null operand throws
             // instead of comparing as false.
-            var iq = 0;
-            while (iq < UpperIndex)
+            var i = 0;
+            while (i < UpperIndex)
             {
-                if (a.NullBasedArray[iq] != b.NullBasedArray[iq])
+                if (a.NullBasedArray[i] != b.NullBasedArray[i])
                     return false;
-                iq += 1;
+                i += 1;
             }
             return true;
         }
 
         public static bool operator !=(vector a, vector b)
         {
-            var iq = 0;
-            while (iq < UpperIndex)
+            var i = 0;
+            while (i < UpperIndex)
             {
-                if (a.NullBasedArray[iq] != b.NullBasedArray[iq])
+                if (a.NullBasedArray[i] != b.NullBasedArray[i])
                     return true;
-                iq += 1;
+                i += 1;
             }
             return false;
         }
